@@ -3,10 +3,6 @@ using System;
 [Serializable]
 public partial class MainScript : UnityEngine.MonoBehaviour
 {
-    public MainScript()
-    {
-    }
-
     /// <summary>
     /// The menu is assumed to start at x = 0, which is page 1. The ad schedule starts here and runs
     /// for the lifetime of this component.
