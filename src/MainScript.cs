@@ -29,38 +29,29 @@ public partial class MainScript : UnityEngine.MonoBehaviour
             // Each colour channel is written through a copy because Color is a struct: changing
             // leftButton.color.a in place would alter only a temporary value.
             this.menu.transform.position = new UnityEngine.Vector3(0f, 0f, 0f);
-            float alpha = 0.04f;
             UnityEngine.Color right = this.leftButton.color;
-            right.a = alpha;
+            right.a = 0.04f;
             this.leftButton.color = right;
-            // The int values convert to float, so 1 means a full channel and 0 means none.
-            int red = 1;
             UnityEngine.Color left = this.leftButton.color;
-            left.r = red;
+            left.r = 1f;
             this.leftButton.color = left;
-            int green = 1;
             UnityEngine.Color white = this.leftButton.color;
-            white.g = green;
+            white.g = 1f;
             this.leftButton.color = white;
-            int blue = 1;
             UnityEngine.Color alpha0 = this.leftButton.color;
-            alpha0.b = blue;
+            alpha0.b = 1f;
             this.leftButton.color = alpha0;
-            int alpha1 = 1;
             UnityEngine.Color black = this.rightButton.color;
-            black.a = alpha1;
+            black.a = 1f;
             this.rightButton.color = black;
-            int black0 = 0;
             UnityEngine.Color black1 = this.rightButton.color;
-            black1.r = black0;
+            black1.r = 0f;
             this.rightButton.color = black1;
-            int black2 = 0;
             UnityEngine.Color black3 = this.rightButton.color;
-            black3.g = black2;
+            black3.g = 0f;
             this.rightButton.color = black3;
-            int black4 = 1;
             UnityEngine.Color black5 = this.rightButton.color;
-            black5.b = black4;
+            black5.b = 1f;
             this.rightButton.color = black5;
         }
         else
@@ -68,37 +59,29 @@ public partial class MainScript : UnityEngine.MonoBehaviour
             if (this.page == 2)
             {
                 this.menu.transform.position = new UnityEngine.Vector3(-1f, 0f, 0f);
-                float alpha2 = 0.04f;
                 UnityEngine.Color black = this.rightButton.color;
-                black.a = alpha2;
+                black.a = 0.04f;
                 this.rightButton.color = black;
-                int red = 1;
                 UnityEngine.Color left = this.rightButton.color;
-                left.r = red;
+                left.r = 1f;
                 this.rightButton.color = left;
-                int green = 1;
                 UnityEngine.Color black0 = this.rightButton.color;
-                black0.g = green;
+                black0.g = 1f;
                 this.rightButton.color = black0;
-                int blue = 1;
                 UnityEngine.Color black1 = this.rightButton.color;
-                black1.b = blue;
+                black1.b = 1f;
                 this.rightButton.color = black1;
-                int alpha3 = 1;
                 UnityEngine.Color red0 = this.leftButton.color;
-                red0.a = alpha3;
+                red0.a = 1f;
                 this.leftButton.color = red0;
-                int black2 = 0;
                 UnityEngine.Color black3 = this.leftButton.color;
-                black3.r = black2;
+                black3.r = 0f;
                 this.leftButton.color = black3;
-                int black4 = 0;
                 UnityEngine.Color black5 = this.leftButton.color;
-                black5.g = black4;
+                black5.g = 0f;
                 this.leftButton.color = black5;
-                int black6 = 1;
                 UnityEngine.Color black7 = this.leftButton.color;
-                black7.b = black6;
+                black7.b = 1f;
                 this.leftButton.color = black7;
             }
         }
