@@ -29,60 +29,60 @@ public partial class MainScript : UnityEngine.MonoBehaviour
             // Each colour channel is written through a copy because Color is a struct: changing
             // leftButton.color.a in place would alter only a temporary value.
             this.menu.transform.position = new UnityEngine.Vector3(0f, 0f, 0f);
-            UnityEngine.Color right = this.leftButton.color;
-            right.a = 0.04f;
-            this.leftButton.color = right;
-            UnityEngine.Color left = this.leftButton.color;
-            left.r = 1f;
-            this.leftButton.color = left;
-            UnityEngine.Color white = this.leftButton.color;
-            white.g = 1f;
-            this.leftButton.color = white;
-            UnityEngine.Color alpha0 = this.leftButton.color;
-            alpha0.b = 1f;
-            this.leftButton.color = alpha0;
-            UnityEngine.Color black = this.rightButton.color;
-            black.a = 1f;
-            this.rightButton.color = black;
-            UnityEngine.Color black1 = this.rightButton.color;
-            black1.r = 0f;
-            this.rightButton.color = black1;
-            UnityEngine.Color black3 = this.rightButton.color;
-            black3.g = 0f;
-            this.rightButton.color = black3;
-            UnityEngine.Color black5 = this.rightButton.color;
-            black5.b = 1f;
-            this.rightButton.color = black5;
+            UnityEngine.Color color = this.leftButton.color;
+            color.a = 0.04f;
+            this.leftButton.color = color;
+            color = this.leftButton.color;
+            color.r = 1f;
+            this.leftButton.color = color;
+            color = this.leftButton.color;
+            color.g = 1f;
+            this.leftButton.color = color;
+            color = this.leftButton.color;
+            color.b = 1f;
+            this.leftButton.color = color;
+            color = this.rightButton.color;
+            color.a = 1f;
+            this.rightButton.color = color;
+            color = this.rightButton.color;
+            color.r = 0f;
+            this.rightButton.color = color;
+            color = this.rightButton.color;
+            color.g = 0f;
+            this.rightButton.color = color;
+            color = this.rightButton.color;
+            color.b = 1f;
+            this.rightButton.color = color;
         }
         else
         {
             if (this.page == 2)
             {
                 this.menu.transform.position = new UnityEngine.Vector3(-1f, 0f, 0f);
-                UnityEngine.Color black = this.rightButton.color;
-                black.a = 0.04f;
-                this.rightButton.color = black;
-                UnityEngine.Color left = this.rightButton.color;
-                left.r = 1f;
-                this.rightButton.color = left;
-                UnityEngine.Color black0 = this.rightButton.color;
-                black0.g = 1f;
-                this.rightButton.color = black0;
-                UnityEngine.Color black1 = this.rightButton.color;
-                black1.b = 1f;
-                this.rightButton.color = black1;
-                UnityEngine.Color red0 = this.leftButton.color;
-                red0.a = 1f;
-                this.leftButton.color = red0;
-                UnityEngine.Color black3 = this.leftButton.color;
-                black3.r = 0f;
-                this.leftButton.color = black3;
-                UnityEngine.Color black5 = this.leftButton.color;
-                black5.g = 0f;
-                this.leftButton.color = black5;
-                UnityEngine.Color black7 = this.leftButton.color;
-                black7.b = 1f;
-                this.leftButton.color = black7;
+                UnityEngine.Color color = this.rightButton.color;
+                color.a = 0.04f;
+                this.rightButton.color = color;
+                color = this.rightButton.color;
+                color.r = 1f;
+                this.rightButton.color = color;
+                color = this.rightButton.color;
+                color.g = 1f;
+                this.rightButton.color = color;
+                color = this.rightButton.color;
+                color.b = 1f;
+                this.rightButton.color = color;
+                color = this.leftButton.color;
+                color.a = 1f;
+                this.leftButton.color = color;
+                color = this.leftButton.color;
+                color.r = 0f;
+                this.leftButton.color = color;
+                color = this.leftButton.color;
+                color.g = 0f;
+                this.leftButton.color = color;
+                color = this.leftButton.color;
+                color.b = 1f;
+                this.leftButton.color = color;
             }
         }
     }
