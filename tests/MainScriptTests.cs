@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// The jobs of MainScript, run through the example's scene. The engine is static, so the tests
+/// What MainScript does, run through the example's scene. The engine is static, so the tests
 /// stay in this one class, which xunit runs one test at a time.
 /// </summary>
 public class MainScriptTests
